@@ -1,0 +1,5 @@
+namespace FreeAudioCDBurner {
+    
+    public partial class Main : DVDVideoSoft.BurnUtils.BurnMain {
+    }
+}
