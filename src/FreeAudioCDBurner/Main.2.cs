@@ -1,12 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using AlnoZa.AppFx;
 using AlnoZa.AppFxApi;
 using AlnoZa.BurnUtils;
+using AlnoZa.DialogForms;
+using AlnoZa.DiscBurnerApi;
+using AlnoZa.Resources;
 using AlnoZa.Utils;
 using AppDefs = AlnoZa.AppFxApi.Defs;
 using Programs = AlnoZa.Utils.Programs;
+using BrareniaMain = AlnoZa.AppFx.DvsMain;
 
 namespace FreeAudioCDBurner
 {
@@ -37,7 +44,6 @@ namespace FreeAudioCDBurner
 
         private void OnRemoveSelected(object e, EventArgs o)
         {
-            skinListView.BeginUpdate();
             // If the first selected row is already at the top, nothing can move up and the whole
             // selection is left where it is.
             if (skinListView.SelectedIndices.Count != 0 && skinListView.SelectedIndices[0] < 1)
@@ -45,6 +51,7 @@ namespace FreeAudioCDBurner
                 skinListView.Refresh();
                 return;
             }
+            skinListView.BeginUpdate();
             foreach (int index in skinListView.SelectedIndices)
             {
                 // Clones are swapped in because a ListViewItem can belong to only one place in a
@@ -169,7 +176,7 @@ namespace FreeAudioCDBurner
             // The player is closed and the play image restored only if a file is still open.
             if (!audioPlayer.IsOpen) return;
             audioPlayer.Close();
-            helpMenuItem.Image = GetPlayImage();
+            helpMenuItem.Image = (Image)GetPlayImage();
         }
 
         private void OnStopPlayback(object e, EventArgs o)
@@ -212,6 +219,149 @@ namespace FreeAudioCDBurner
             // submenu, which is built in Tracks order.
             if (info.SelectedAudioTrackIds.Count > 0)
                 (audioTracksMenuItem.DropDownItems[info.SelectedAudioTrackIds[0]] as ToolStripMenuItem).Checked = true;
+        }
+
+        #endregion
+
+        #region track list
+
+        private AudioPlayer audioPlayer = new AudioPlayer();
+        // The row that plays.
+        private ListViewItem selectedItem;
+        private Timer playbackTimer;
+
+        private void OnAddFilesClick(object e, EventArgs o)
+        {
+            openFileDialog.Filter = CommonData.GetString("AudioFilesFilter");
+            if (ShowCommonDialog(openFileDialog, this) == DialogResult.OK)
+                AddFiles(openFileDialog.FileNames);
+        }
+
+        private void OnListDragEnter(object e, DragEventArgs o)
+        {
+            SetDragEffect(o, HasDataFormat(GetDragData(o), DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None);
+        }
+
+        private void OnListDragDrop(object e, DragEventArgs o)
+        {
+            AddFiles((string[])GetDataFromObject(GetDragData(o), DataFormats.FileDrop, false));
+        }
+
+        // Adds the files with an audio stream at the end of the list; one warning names the others.
+        private void AddFiles(string[] files)
+        {
+            List<string> failed = new List<string>();
+            skinListView.BeginUpdate();
+            foreach (string file in files)
+            {
+                ConversionItem item = AlnoZa.AVConverter.AVConverter.Open(file);
+                if (item == null)
+                    failed.Add(file);
+                else
+                    AddRow(item);
+            }
+            UpdateItemNumbers();
+            skinListView.EndUpdate();
+            if (failed.Count > 0)
+                ShowMessage(ConcatStrings(GetFilesNotOpenedMessage(), Environment.NewLine, string.Join(Environment.NewLine, failed)), GetWarningCaption());
+        }
+
+        // Replaces the rows with the items; null clears the list.
+        private void SetItems(IEnumerable<ConversionItem> items)
+        {
+            if (audioPlayer.IsOpen)
+                OnPlayStopClick(helpMenuItem, new EventArgs());
+            ClearListViewItems(skinListView.Items);
+            foreach (ConversionItem item in items ?? new ConversionItem[0])
+                AddRow(item);
+            UpdateItemNumbers();
+        }
+
+        private void AddRow(ConversionItem item)
+        {
+            TimeSpan length = ((ConversionInfo)item.Info).Duration;
+            ListViewItem row = new ListViewItem(new[] { "", GetTitle(item), string.Format("{0}:{1:00}", (int)length.TotalMinutes, length.Seconds) });
+            row.Name = item.InputFilePath;
+            row.Tag = item;
+            skinListView.Items.Add(row);
+        }
+
+        private static string GetTitle(ConversionItem item)
+        {
+            string title = ((ConversionInfo)item.Info).Title;
+            return string.IsNullOrEmpty(title) ? Path.GetFileName(item.InputFilePath) : title;
+        }
+
+        private void UpdateItemNumbers()
+        {
+            skinListView.Refresh(true);
+        }
+
+        private void ValidateTitleLines()
+        {
+            foreach (ListViewItem row in skinListView.Items)
+                row.SubItems[1].Text = GetTitle((ConversionItem)row.Tag);
+        }
+
+        // Plays the selected row's chosen audio track, or stops the row that plays.
+        private void OnPlayStopClick(object e, EventArgs o)
+        {
+            if (audioPlayer.IsOpen)
+            {
+                audioPlayer.Close();
+                helpMenuItem.Image = (Image)GetPlayImage();
+                selectedItem = null;
+                OnStopPlayback(e, o);
+                return;
+            }
+            if (skinListView.SelectedItems.Count != 1)
+                return;
+            selectedItem = skinListView.SelectedItems[0];
+            audioPlayer.Play(selectedItem.Name, ((ConversionInfo)((ConversionItem)selectedItem.Tag).Info).SelectedAudioTrackIds[0]);
+            helpMenuItem.Image = (Image)GetStopImage();
+            playbackTimer = new Timer { Interval = 200 };
+            AddTimerTickHandler(playbackTimer, new EventHandler(OnPlaybackTimerTick));
+            StartTimer(playbackTimer);
+        }
+
+        private void OnPlaybackTimerTick(object e, EventArgs o)
+        {
+            if (!audioPlayer.Ended)
+                return;
+            OnPlaybackFinished(e, o);
+            selectedItem = null;
+        }
+
+        private void OnListSelectionChanged(object e, EventArgs o)
+        {
+            EnableSingleItemMenus(skinListView.SelectedItems.Count == 1);
+        }
+
+        // Play/Stop needs one row, or a row that plays.
+        private void EnableSingleItemMenus(bool single)
+        {
+            SetToolStripItemEnabled(helpMenuItem, single || audioPlayer.IsOpen);
+        }
+
+        // Makes the clicked stream the chosen track of the selected row.
+        private void OnAudioTrackClick(object e, EventArgs o)
+        {
+            ConversionInfo info = (ConversionInfo)((ConversionItem)skinListView.SelectedItems[0].Tag).Info;
+            info.SelectedAudioTrackIds.Clear();
+            info.SelectedAudioTrackIds.Add((int)((ToolStripItem)e).Tag);
+        }
+
+        // Lists the recorders and selects the stored one again.
+        private void FillRecorders()
+        {
+            object items = GetComboBoxItems(recorderCombo);
+            ClearComboBoxItems(items);
+            foreach (DiscRecorder recorder in recorders)
+                AddComboBoxItem(items, recorder);
+            RemoveComboSelectionHandler(recorderCombo, new EventHandler(OnRecorderIndexChanged));
+            SetSelectedIndex(recorderCombo, Math.Min(GetProvider().getInt(PN.RecorderIndex.ToString(), 0), recorders.Count - 1));
+            AddComboSelectionHandler(recorderCombo, new EventHandler(OnRecorderIndexChanged));
+            SetDevice();
         }
 
         #endregion

@@ -1,5 +1,5 @@
 namespace FreeAudioCDBurner {
     
-    public partial class Main : DVDVideoSoft.BurnUtils.BurnMain {
+    public partial class Main : AlnoZa.BurnUtils.BurnMain {
     }
 }

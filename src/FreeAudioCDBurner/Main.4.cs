@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DVDVideoSoft.BurnUtils;
+using AlnoZa.BurnUtils;
 
 namespace FreeAudioCDBurner
 {

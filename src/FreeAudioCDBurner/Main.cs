@@ -3,19 +3,157 @@ using AlnoZa.AppFxApi;
 using AlnoZa.BurnUtils;
 using AlnoZa.DialogForms;
 using AlnoZa.Presets;
+using AlnoZa.Resources;
 using AlnoZa.TagAdapter;
 using AlnoZa.Utils;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Windows.Forms;
 
 namespace FreeAudioCDBurner
 {
     public partial class Main : BurnMain
     {
+        private OptionsForm optionsForm;
+        private FormProgress progressForm;
+        private IFormProgress iprogress;
+        private IMediaTagsWriter mediaTagsWriter;
+        private string tagWriterPath = AppDomain.CurrentDomain.BaseDirectory;
+        private IAVConverter avConverter;
+        private bool isConverterBusy;
+        private PresetCollection presetCollection = new PresetCollection();
+        private List<ConversionItem> conversionItems;
+        private List<string> burnFiles;
+        private int lastProgressValue;
+        private bool m_bShowOfferScreen;
+        private string m_strConversionSucceeded;
+        private string m_strConversionFailed;
+        private string m_strError;
+        private string m_strFinishedFileName;
+
+        public Main()
+        {
+            InitializeComponent();
+            BurnProgress += OnBurnProgress;
+            BurnCompleted += OnBurnCompleted;
+            FillRecorders();
+            ApplySettings();
+            OnUpdateTitle(getAppTitleWithVersion());
+            EnableSingleItemMenus(false);
+        }
+
+        // Applies the stored settings: theme, language and log level (the output folder is read
+        // by getOutputFolder).
+        private void ApplySettings()
+        {
+            string theme = GetProvider().getString(Defs.PN.CurrentTheme.ToString());
+            if (string.IsNullOrEmpty(theme))
+                theme = "Default";
+            string themePath = availableThemes.FirstOrDefault(path => Path.GetFileNameWithoutExtension(path) == theme);
+            if (themePath != null && theme != themeLoader.Name)
+                HandleAppThemeChanged(themePath);
+            if (optionsForm != null)
+                SwitchDlgTheme(optionsForm, GetTheme());
+            if (progressForm != null)
+                SwitchDlgTheme(progressForm, GetTheme());
+            cultureChanged(GetProvider().getString(Defs.PN.CurrentCulture.ToString()) ?? locMgr.CurrentCulture);
+            Startup.StartupHelper.SetLogLevel(GetProvider().getInt(Defs.PN.LogLevel.ToString(), 4));
+        }
+
+        private void cultureChanged(string culture)
+        {
+            locMgr.SetCulture(culture);
+            CommonData.ApplyTexts(this);
+            m_strConversionSucceeded = CommonData.GetString("ConversionSucceeded");
+            m_strConversionFailed = CommonData.GetString("ConversionFailed");
+            m_strError = CommonData.GetString("ConversionErrorSuffix");
+            m_strFinishedFileName = CommonData.GetString("FinishedWithErrors");
+        }
+
+        private void InitConverter()
+        {
+            avConverter.SetPreset(GetDefaultPreset());
+            avConverter.SetTempPath(getOutputFolder());
+        }
+
+        // The rows' items in list order (or the selected rows'), each with its WAV file in the
+        // output folder.
+        private List<ConversionItem> GetTrackItems(bool bSelectedOnly)
+        {
+            List<ConversionItem> items = new List<ConversionItem>();
+            foreach (ListViewItem row in bSelectedOnly ? (IEnumerable)skinListView.SelectedItems : skinListView.Items)
+            {
+                ConversionItem item = (ConversionItem)row.Tag;
+                item.OutFilePath = Path.Combine(getOutputFolder(), string.Format("{0:00} {1}{2}", items.Count + 1,
+                    Path.GetFileNameWithoutExtension(item.InputFilePath), GetDefaultPreset().Extension));
+                items.Add(item);
+            }
+            return items;
+        }
+
+        // The conversion starts once the progress window shows.
+        private void BurnItems(List<ConversionItem> items)
+        {
+            isConverterBusy = true;
+            GetAvConverter().Convert(items);
+        }
+
+        protected override TimeSpan GetTracksLength()
+        {
+            TimeSpan length = TimeSpan.Zero;
+            foreach (ListViewItem row in skinListView.Items)
+                length += ((ConversionInfo)((ConversionItem)row.Tag).Info).Duration;
+            return length;
+        }
+
+        // Writes the converted files to the chosen recorder's disc.
+        private void StartBurning()
+        {
+            burnFiles = conversionItems.ConvertAll(item => item.OutFilePath);
+            GetProgressForm().AddProcessString(string.Format(CommonData.GetString("Burning"), device.Name), FormProgress.CommonIcons.Info, GetProgressForm().GetColor(ProgressColorKind.Current));
+            iprogress.AddProcessString(new ProcessingString(ProcessingString.StringKind.InProgress), false);
+            iprogress.SetProgress(0);
+            iprogress.SetTotalProgress(0);
+            Burn(burnFiles);
+        }
+
+        private void OnBurnProgress(object sender, BurnEventArgs e)
+        {
+            ReportProgressValue(e.Progress);
+        }
+
+        private void OnBurnCompleted(object sender, BurnEventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new BurnEventHandler(OnBurnCompleted), new object[] { sender, e });
+                return;
+            }
+            refreshTimer.Enabled = false;
+            // The converted files are temporary: they are deleted once written.
+            foreach (string file in burnFiles)
+                File.Delete(file);
+            iprogress.RemoveLastProcessString();
+            if (e.Error != null)
+                GetProgressForm().AddProcessString(e.Error.Message, FormProgress.CommonIcons.Error, iprogress.GetColor(ProgressColorKind.Error));
+            else
+                iprogress.AddProcessString(new ProcessingString(ProcessingString.StringKind.Success), false);
+            GetProgressForm().DisplayMode = ProgressDisplayMode.Completed;
+        }
+
+        private void OnRefreshTimerTick(object sender, EventArgs e)
+        {
+            refreshTimer.Enabled = false;
+            iprogress.SetProgress(lastProgressValue);
+            iprogress.SetTotalProgress(lastProgressValue);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleAppThemeChanged(string szNewThemePath)
         {
@@ -302,11 +440,10 @@ namespace FreeAudioCDBurner
             }
             Functions.PlayFinishSound(finishSound);
 
-            // Comparing against the list count minus one treats the list as holding one extra
-            // entry, so reaching that many failures reports the whole run as failed.
+            // When every file failed, the whole run is reported as failed.
             if (warningsCounter != 0)
             {
-                if (warningsCounter >= skinListView.Items.Count - 1)
+                if (warningsCounter >= skinListView.Items.Count)
                     GetProgressForm().AddProcessString(m_strConversionFailed, FormProgress.CommonIcons.Error, GetProgressForm().GetColor(ProgressColorKind.Error));
                 else
                     GetProgressForm().AddProcessString(m_strFinishedFileName, FormProgress.CommonIcons.Info, GetProgressForm().GetColor(ProgressColorKind.Current));

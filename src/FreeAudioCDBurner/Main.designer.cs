@@ -672,5 +672,167 @@ namespace FreeAudioCDBurner
 		{
 			((global::System.Windows.Forms.Form)(form)).FormBorderStyle = borderStyle;
 		}
+
+		private global::System.ComponentModel.IContainer components;
+		private global::System.Windows.Forms.ToolStrip toolStrip;
+		private global::System.Windows.Forms.ToolStripButton addFilesButton;
+		private global::System.Windows.Forms.ToolStripButton removeButton;
+		private global::System.Windows.Forms.ToolStripButton clearButton;
+		private global::System.Windows.Forms.ToolStripButton moveUpButton;
+		private global::System.Windows.Forms.ToolStripButton moveDownButton;
+		private global::System.Windows.Forms.ToolStripButton helpMenuItem;
+		private global::System.Windows.Forms.ToolStripButton optionsButton;
+		private global::AlnoZa.Controls.SkinListView skinListView;
+		private global::System.Windows.Forms.ColumnHeader numberColumn;
+		private global::System.Windows.Forms.ColumnHeader titleColumn;
+		private global::System.Windows.Forms.ColumnHeader lengthColumn;
+		private global::System.Windows.Forms.ContextMenuStrip listMenu;
+		private global::System.Windows.Forms.ToolStripMenuItem editMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem tracksMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem audioTracksMenuItem;
+		private global::System.Windows.Forms.Panel bottomPanel;
+		private global::System.Windows.Forms.Label recorderLabel;
+		private global::System.Windows.Forms.ComboBox recorderCombo;
+		private global::System.Windows.Forms.Button burnButton;
+		private global::System.Windows.Forms.OpenFileDialog openFileDialog;
+		private global::System.Windows.Forms.Timer refreshTimer;
+
+		private void InitializeComponent()
+		{
+			this.components = new global::System.ComponentModel.Container();
+			this.toolStrip = new global::System.Windows.Forms.ToolStrip();
+			this.addFilesButton = new global::System.Windows.Forms.ToolStripButton();
+			this.removeButton = new global::System.Windows.Forms.ToolStripButton();
+			this.clearButton = new global::System.Windows.Forms.ToolStripButton();
+			this.moveUpButton = new global::System.Windows.Forms.ToolStripButton();
+			this.moveDownButton = new global::System.Windows.Forms.ToolStripButton();
+			this.helpMenuItem = new global::System.Windows.Forms.ToolStripButton();
+			this.optionsButton = new global::System.Windows.Forms.ToolStripButton();
+			this.skinListView = new global::AlnoZa.Controls.SkinListView();
+			this.numberColumn = new global::System.Windows.Forms.ColumnHeader();
+			this.titleColumn = new global::System.Windows.Forms.ColumnHeader();
+			this.lengthColumn = new global::System.Windows.Forms.ColumnHeader();
+			this.listMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
+			this.editMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.pasteMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.tracksMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.audioTracksMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.bottomPanel = new global::System.Windows.Forms.Panel();
+			this.recorderLabel = new global::System.Windows.Forms.Label();
+			this.recorderCombo = new global::System.Windows.Forms.ComboBox();
+			this.burnButton = new global::System.Windows.Forms.Button();
+			this.openFileDialog = new global::System.Windows.Forms.OpenFileDialog();
+			this.refreshTimer = new global::System.Windows.Forms.Timer(this.components);
+			SuspendContainerLayout(this.toolStrip);
+			SuspendContainerLayout(this.listMenu);
+			SuspendContainerLayout(this.bottomPanel);
+			SuspendControlLayout(this);
+			//
+			// toolStrip
+			//
+			AddToolStripItems(GetToolStripItems(this.toolStrip), new global::System.Windows.Forms.ToolStripItem[] {
+				this.addFilesButton, this.removeButton, this.clearButton, this.moveUpButton, this.moveDownButton, this.helpMenuItem, this.optionsButton});
+			SetControlName(this.toolStrip, "toolStrip");
+			SetToolStripItemName(this.addFilesButton, "addFilesButton");
+			AddToolStripItemClickHandler(this.addFilesButton, new global::System.EventHandler(this.OnAddFilesClick));
+			SetToolStripItemName(this.removeButton, "removeButton");
+			AddToolStripItemClickHandler(this.removeButton, new global::System.EventHandler(this.OnItemsChanged));
+			SetToolStripItemName(this.clearButton, "clearButton");
+			AddToolStripItemClickHandler(this.clearButton, new global::System.EventHandler(this.OnClearItems));
+			SetToolStripItemName(this.moveUpButton, "moveUpButton");
+			AddToolStripItemClickHandler(this.moveUpButton, new global::System.EventHandler(this.OnRemoveSelected));
+			SetToolStripItemName(this.moveDownButton, "moveDownButton");
+			AddToolStripItemClickHandler(this.moveDownButton, new global::System.EventHandler(this.OnMoveSelectedDown));
+			SetToolStripItemName(this.helpMenuItem, "helpMenuItem");
+			this.helpMenuItem.Image = (global::System.Drawing.Image)GetPlayImage();
+			AddToolStripItemClickHandler(this.helpMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
+			SetToolStripItemName(this.optionsButton, "optionsButton");
+			AddToolStripItemClickHandler(this.optionsButton, new global::System.EventHandler(this.OnSaveSettings));
+			//
+			// skinListView
+			//
+			AddColumnHeaders(GetListViewColumns(this.skinListView), new global::System.Windows.Forms.ColumnHeader[] {
+				this.numberColumn, this.titleColumn, this.lengthColumn});
+			this.numberColumn.Name = "numberColumn";
+			this.numberColumn.Width = 40;
+			this.titleColumn.Name = "titleColumn";
+			this.titleColumn.Width = 440;
+			this.lengthColumn.Name = "lengthColumn";
+			this.lengthColumn.Width = 80;
+			SetControlName(this.skinListView, "skinListView");
+			SetAllowDrop(this.skinListView, true);
+			SetContextMenuStrip(this.skinListView, this.listMenu);
+			SetFullRowSelect(this.skinListView, true);
+			SetHideSelection(this.skinListView, false);
+			SetCompatibleStateImageBehavior(this.skinListView, false);
+			SetListViewView(this.skinListView, global::System.Windows.Forms.View.Details);
+			this.skinListView.Dock = global::System.Windows.Forms.DockStyle.Fill;
+			AddDragEnterHandler(this.skinListView, new global::System.Windows.Forms.DragEventHandler(this.OnListDragEnter));
+			AddDragDropHandler(this.skinListView, new global::System.Windows.Forms.DragEventHandler(this.OnListDragDrop));
+			AddListViewSelectionHandler(this.skinListView, new global::System.EventHandler(this.OnListSelectionChanged));
+			//
+			// listMenu
+			//
+			AddToolStripItems(GetToolStripItems(this.listMenu), new global::System.Windows.Forms.ToolStripItem[] {
+				this.editMenuItem, this.pasteMenuItem, this.tracksMenuItem, this.audioTracksMenuItem});
+			SetControlName(this.listMenu, "listMenu");
+			AddDropDownOpeningHandler(this.listMenu, new global::System.ComponentModel.CancelEventHandler(this.OnMenuOpening));
+			SetToolStripItemName(this.editMenuItem, "editMenuItem");
+			AddToolStripItemClickHandler(this.editMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
+			SetToolStripItemName(this.pasteMenuItem, "pasteMenuItem");
+			AddToolStripItemClickHandler(this.pasteMenuItem, new global::System.EventHandler(this.OnItemsChanged));
+			SetToolStripItemName(this.tracksMenuItem, "tracksMenuItem");
+			AddToolStripItemClickHandler(this.tracksMenuItem, new global::System.EventHandler(this.OnClearItems));
+			SetToolStripItemName(this.audioTracksMenuItem, "audioTracksMenuItem");
+			//
+			// bottomPanel
+			//
+			AddChildControl(GetChildControls(this.bottomPanel), this.recorderLabel);
+			AddChildControl(GetChildControls(this.bottomPanel), this.recorderCombo);
+			AddChildControl(GetChildControls(this.bottomPanel), this.burnButton);
+			SetControlName(this.bottomPanel, "bottomPanel");
+			this.bottomPanel.Dock = global::System.Windows.Forms.DockStyle.Bottom;
+			this.bottomPanel.Height = 44;
+			SetControlName(this.recorderLabel, "recorderLabel");
+			this.recorderLabel.SetBounds(8, 14, 90, 20);
+			SetControlName(this.recorderCombo, "recorderCombo");
+			SetComboBoxDropDownStyle(this.recorderCombo, global::System.Windows.Forms.ComboBoxStyle.DropDownList);
+			SetFormattingEnabled(this.recorderCombo, true);
+			this.recorderCombo.SetBounds(100, 11, 300, 24);
+			SetControlName(this.burnButton, "burnButton");
+			this.burnButton.SetBounds(520, 8, 110, 30);
+			SetUseVisualStyleBackColor(this.burnButton, true);
+			AddControlClickHandler(this.burnButton, new global::System.EventHandler(this.OnPrepareBurn));
+			//
+			// openFileDialog
+			//
+			SetMultiselect(this.openFileDialog, true);
+			SetRestoreDirectory(this.openFileDialog, true);
+			SetDefaultExtension(this.openFileDialog, "mp3");
+			//
+			// refreshTimer
+			//
+			this.refreshTimer.Interval = 100;
+			AddTimerTickHandler(this.refreshTimer, new global::System.EventHandler(this.OnRefreshTimerTick));
+			//
+			// Main
+			//
+			SetAutoScaleMode(this, global::System.Windows.Forms.AutoScaleMode.Font);
+			this.ClientSize = new global::System.Drawing.Size(640, 420);
+			AddChildControl(GetControls(this), this.skinListView);
+			AddChildControl(GetControls(this), this.bottomPanel);
+			AddChildControl(GetControls(this), this.toolStrip);
+			SetMinimumSize(this, new global::System.Drawing.Size(560, 300));
+			SetControlName(this, "Main");
+			this.Icon = global::FreeAudioCDBurner.Properties.Resources.MainIcon;
+			this.StartPosition = global::System.Windows.Forms.FormStartPosition.CenterScreen;
+			ResumeControlLayout(this.toolStrip, false);
+			PerformControlLayout(this.toolStrip);
+			ResumeControlLayout(this.listMenu, false);
+			ResumeControlLayout(this.bottomPanel, false);
+			ResumeControlLayoutOnce(this, false);
+			PerformControlLayoutOnce(this);
+		}
 	}
 }
