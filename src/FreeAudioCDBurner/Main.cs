@@ -310,8 +310,8 @@ namespace FreeAudioCDBurner
             ConversionItem ci = sender as ConversionItem;
             ConversionInfo info = ci.Info as ConversionInfo;
             // GetMediaTagsWriter also sets the field used below, so tags are written only when the
-            // writer initialized.
-            if (GetMediaTagsWriter() != null)
+            // writer initialized, and only into an item that converted.
+            if (e.State == null && GetMediaTagsWriter() != null)
             {
                 mediaTagsWriter.SetTempPath(getOutputFolder());
                 mediaTagsWriter.Write(ci.OutFilePath, info);

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AlnoZa.DialogForms;
 using FreeAudioCDBurner;
 using Microsoft.Win32;
 
@@ -13,12 +15,16 @@ using Microsoft.Win32;
 static class Ui
 {
     private static bool started;
+    private static readonly List<Timer> timers = new List<Timer>();
 
     public static Main NewMain(bool keepSettings = false)
     {
         if (!started)
             Startup.StartupHelper.Initialize();
         started = true;
+        timers.ForEach(timer => timer.Dispose());
+        foreach (Main open in Application.OpenForms.OfType<Main>().ToList())
+            open.Close();
         if (!keepSettings)
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlnoZa\FreeAudioCDBurner", false);
@@ -87,9 +93,10 @@ static class Ui
 
     // Handles the next modal window for which handle returns true, while the caller's own call
     // shows it.
-    public static void WhenModal(Func<Form, bool> handle)
+    public static Timer WhenModal(Func<Form, bool> handle)
     {
         Timer timer = new Timer { Interval = 50 };
+        timers.Add(timer);
         timer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -100,6 +107,28 @@ static class Ui
                 }
         };
         timer.Start();
+        return timer;
+    }
+
+    // Presses Burn and waits for the progress window to complete, or stops it when stop says so;
+    // returns the window's lines, or null when it did not show.
+    public static string[] Burn(Main main, Func<FormProgress, bool> stop = null)
+    {
+        string[] lines = null;
+        Timer timer = WhenModal(form =>
+        {
+            FormProgress progress = form as FormProgress;
+            if (progress == null)
+                return false;
+            lines = Get<ListView>(progress, "processList").Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+            if (progress.DisplayMode != ProgressDisplayMode.Completed && (stop == null || !stop(progress)))
+                return false;
+            Get<Button>(progress, "stopButton").PerformClick();
+            return true;
+        });
+        Get<Button>(main, "burnButton").PerformClick();
+        timer.Dispose();
+        return lines;
     }
 
     // Answers the next message box, and returns its text.
