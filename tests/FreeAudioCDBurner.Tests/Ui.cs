@@ -40,6 +40,7 @@ static class Ui
         return main;
     }
 
+    // A field, or else a named control.
     public static T Get<T>(object target, string name)
     {
         for (Type type = target.GetType(); type != null; type = type.BaseType)
@@ -48,7 +49,10 @@ static class Ui
             if (field != null)
                 return (T)field.GetValue(target);
         }
-        throw new MissingFieldException(name);
+        Control[] found = ((Control)target).Controls.Find(name, true);
+        if (found.Length == 0)
+            throw new MissingFieldException(name);
+        return (T)(object)found[0];
     }
 
     public static object Call(object target, string name, params object[] args)
@@ -99,12 +103,14 @@ static class Ui
         timers.Add(timer);
         timer.Tick += delegate
         {
+            timer.Stop();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 if (form.Visible && form.Modal && handle(form))
                 {
                     timer.Dispose();
                     return;
                 }
+            timer.Start();
         };
         timer.Start();
         return timer;
