@@ -145,15 +145,13 @@ namespace AlnoZa.AppFx
             Name = Path.GetFileNameWithoutExtension(path);
         }
 
+        // Tool strips keep the system's colours, which their renderer paints.
         public void Apply(Control control)
         {
+            if (control is ToolStrip)
+                return;
             bool list = control is ListView || control is TextBox || control is ComboBox;
             SetColors(control, list ? "ListBackColor" : "BackColor", list ? "ListForeColor" : "ForeColor");
-            ToolStrip toolStrip = control as ToolStrip;
-            if (toolStrip != null)
-                foreach (ToolStripItem item in toolStrip.Items)
-                    if (colors.ContainsKey("ForeColor"))
-                        item.ForeColor = colors["ForeColor"];
             foreach (Control child in control.Controls)
                 Apply(child);
         }

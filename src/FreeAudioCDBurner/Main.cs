@@ -135,7 +135,7 @@ namespace FreeAudioCDBurner
                 this.Invoke(new BurnEventHandler(OnBurnCompleted), new object[] { sender, e });
                 return;
             }
-            refreshTimer.Enabled = false;
+            OnRefreshTimerTick(refreshTimer, EventArgs.Empty);
             // The converted files are temporary: they are deleted once written.
             foreach (string file in burnFiles)
                 File.Delete(file);

@@ -757,7 +757,7 @@ namespace FreeAudioCDBurner
 			this.numberColumn.Name = "numberColumn";
 			this.numberColumn.Width = 40;
 			this.titleColumn.Name = "titleColumn";
-			this.titleColumn.Width = 440;
+			this.titleColumn.Width = 560;
 			this.lengthColumn.Name = "lengthColumn";
 			this.lengthColumn.Width = 80;
 			SetControlName(this.skinListView, "skinListView");
@@ -801,7 +801,7 @@ namespace FreeAudioCDBurner
 			SetFormattingEnabled(this.recorderCombo, true);
 			this.recorderCombo.SetBounds(100, 11, 300, 24);
 			SetControlName(this.burnButton, "burnButton");
-			this.burnButton.SetBounds(520, 8, 110, 30);
+			this.burnButton.SetBounds(680, 8, 110, 30);
 			SetUseVisualStyleBackColor(this.burnButton, true);
 			AddControlClickHandler(this.burnButton, new global::System.EventHandler(this.OnPrepareBurn));
 			//
@@ -819,7 +819,7 @@ namespace FreeAudioCDBurner
 			// Main
 			//
 			SetAutoScaleMode(this, global::System.Windows.Forms.AutoScaleMode.Font);
-			this.ClientSize = new global::System.Drawing.Size(640, 420);
+			this.ClientSize = new global::System.Drawing.Size(800, 440);
 			AddChildControl(GetControls(this), this.skinListView);
 			AddChildControl(GetControls(this), this.bottomPanel);
 			AddChildControl(GetControls(this), this.toolStrip);
