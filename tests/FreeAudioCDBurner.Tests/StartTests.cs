@@ -11,6 +11,7 @@ public class StartTests
     public void StartShowsTheMainWindowWithItsTrackListRecordersAndCommands()
     {
         Environment.SetEnvironmentVariable("DISC_RECORDERS", Media.NewFolder());
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlnoZa\FreeAudioCDBurner", false);
         bool shown = false, splashOpen = true;
         int rows = -1, recorders = -1;
         string[] commands = null;
