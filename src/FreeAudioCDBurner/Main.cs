@@ -87,11 +87,13 @@ namespace FreeAudioCDBurner
         private List<ConversionItem> GetTrackItems(bool bSelectedOnly)
         {
             List<ConversionItem> items = new List<ConversionItem>();
+            string folder = getOutputFolder();
+            string extension = GetDefaultPreset().Extension;
             foreach (ListViewItem row in bSelectedOnly ? (IEnumerable)skinListView.SelectedItems : skinListView.Items)
             {
                 ConversionItem item = (ConversionItem)row.Tag;
-                item.OutFilePath = Path.Combine(getOutputFolder(), string.Format("{0:00} {1}{2}", items.Count + 1,
-                    Path.GetFileNameWithoutExtension(item.InputFilePath), GetDefaultPreset().Extension));
+                item.OutFilePath = Path.Combine(folder, string.Format("{0:00} {1}{2}", items.Count + 1,
+                    Path.GetFileNameWithoutExtension(item.InputFilePath), extension));
                 items.Add(item);
             }
             return items;
