@@ -46,7 +46,7 @@ namespace Launcher
 
                 mainForm = null;
             }
-            catch (DivideByZeroException ex)
+            catch (Exception ex)
             {
                 if (splashWindow != null)
                 {
