@@ -23,7 +23,7 @@ namespace FreeAudioCDBurner
 
         // control events
 
-        private void OnPrepareBurn(object e, EventArgs o)
+        private void OnPrepareBurn(object sender, EventArgs e)
         {
             if (BrareniaMain.Log.IsInfoEnabled) BrareniaMain.Log.Info("Start scanning...");
             if (!CheckDiscAccordingToBurnerType()) return;
@@ -42,7 +42,7 @@ namespace FreeAudioCDBurner
             if (BrareniaMain.Log.IsInfoEnabled) BrareniaMain.Log.Info("Start conversion result...");
         }
 
-        private void OnRemoveSelected(object e, EventArgs o)
+        private void OnMoveSelectedUp(object sender, EventArgs e)
         {
             // If the first selected row is already at the top, nothing can move up and the whole
             // selection is left where it is.
@@ -68,7 +68,7 @@ namespace FreeAudioCDBurner
             skinListView.EndUpdate();
         }
 
-        private void OnMoveSelectedDown(object e, EventArgs o)
+        private void OnMoveSelectedDown(object sender, EventArgs e)
         {
             int count = skinListView.SelectedIndices.Count;
             // If the last selected row is already the final row, no row moves, so the selection
@@ -96,12 +96,12 @@ namespace FreeAudioCDBurner
             skinListView.EndUpdate();
         }
 
-        private void OnClearItems(object e, EventArgs o)
+        private void OnClearItems(object sender, EventArgs e)
         {
             SetItems(null);
         }
 
-        private void OnItemsChanged(object e, EventArgs o)
+        private void OnRemoveSelected(object sender, EventArgs e)
         {
             int count = skinListView.SelectedItems.Count;
             if (count < 1) return;
@@ -139,7 +139,7 @@ namespace FreeAudioCDBurner
             ValidateTitleLines();
         }
 
-        private void OnSaveSettings(object e, EventArgs o)
+        private void OnOptionsClick(object sender, EventArgs e)
         {
             if (BrareniaMain.Log.IsDebugEnabled) BrareniaMain.Log.Debug("Opening options...");
             GetProvider().set(AppDefs.PN.AvailableThemes.ToString(), availableThemes);
@@ -160,7 +160,7 @@ namespace FreeAudioCDBurner
             if (BrareniaMain.Log.IsDebugEnabled) BrareniaMain.Log.Debug("Options closed");
         }
 
-        private void OnPlaybackFinished(object e, EventArgs o)
+        private void OnPlaybackFinished(object sender, EventArgs e)
         {
             playbackTimer.Stop();
             playbackTimer.Dispose();
@@ -179,14 +179,14 @@ namespace FreeAudioCDBurner
             helpMenuItem.Image = (Image)GetPlayImage();
         }
 
-        private void OnStopPlayback(object e, EventArgs o)
+        private void OnStopPlayback(object sender, EventArgs e)
         {
             playbackTimer.Stop();
             ValidateTitleLines();
         }
 
         // device changed on the chooser
-        private void OnRecorderIndexChanged(object e, EventArgs o)
+        private void OnRecorderIndexChanged(object sender, EventArgs e)
         {
             if (BrareniaMain.Log.IsTraceEnabled) BrareniaMain.Log.Trace("setting recorder preference");
             // The combo index is stored as the recorder preference before the device is switched.
@@ -195,7 +195,7 @@ namespace FreeAudioCDBurner
             SetDevice();
         }
 
-        private void OnMenuOpening(object e, CancelEventArgs o)
+        private void OnMenuOpening(object sender, CancelEventArgs e)
         {
             editMenuItem.Enabled = skinListView.SelectedItems.Count == 1;
             tracksMenuItem.Enabled = (skinListView.Items.Count > 0);
@@ -230,21 +230,21 @@ namespace FreeAudioCDBurner
         private ListViewItem selectedItem;
         private Timer playbackTimer;
 
-        private void OnAddFilesClick(object e, EventArgs o)
+        private void OnAddFilesClick(object sender, EventArgs e)
         {
             openFileDialog.Filter = CommonData.GetString("AudioFilesFilter");
             if (ShowCommonDialog(openFileDialog, this) == DialogResult.OK)
                 AddFiles(openFileDialog.FileNames);
         }
 
-        private void OnListDragEnter(object e, DragEventArgs o)
+        private void OnListDragEnter(object sender, DragEventArgs e)
         {
-            SetDragEffect(o, HasDataFormat(GetDragData(o), DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None);
+            SetDragEffect(e, HasDataFormat(GetDragData(e), DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None);
         }
 
-        private void OnListDragDrop(object e, DragEventArgs o)
+        private void OnListDragDrop(object sender, DragEventArgs e)
         {
-            AddFiles((string[])GetDataFromObject(GetDragData(o), DataFormats.FileDrop, false));
+            AddFiles((string[])GetDataFromObject(GetDragData(e), DataFormats.FileDrop, false));
         }
 
         // Adds the files with an audio stream at the end of the list; one warning names the others.
@@ -304,14 +304,14 @@ namespace FreeAudioCDBurner
         }
 
         // Plays the selected row's chosen audio track, or stops the row that plays.
-        private void OnPlayStopClick(object e, EventArgs o)
+        private void OnPlayStopClick(object sender, EventArgs e)
         {
             if (audioPlayer.IsOpen)
             {
                 audioPlayer.Close();
                 helpMenuItem.Image = (Image)GetPlayImage();
                 selectedItem = null;
-                OnStopPlayback(e, o);
+                OnStopPlayback(sender, e);
                 return;
             }
             if (skinListView.SelectedItems.Count != 1)
@@ -324,15 +324,15 @@ namespace FreeAudioCDBurner
             StartTimer(playbackTimer);
         }
 
-        private void OnPlaybackTimerTick(object e, EventArgs o)
+        private void OnPlaybackTimerTick(object sender, EventArgs e)
         {
             if (!audioPlayer.Ended)
                 return;
-            OnPlaybackFinished(e, o);
+            OnPlaybackFinished(sender, e);
             selectedItem = null;
         }
 
-        private void OnListSelectionChanged(object e, EventArgs o)
+        private void OnListSelectionChanged(object sender, EventArgs e)
         {
             EnableSingleItemMenus(skinListView.SelectedItems.Count == 1);
         }
@@ -344,11 +344,11 @@ namespace FreeAudioCDBurner
         }
 
         // Makes the clicked stream the chosen track of the selected row.
-        private void OnAudioTrackClick(object e, EventArgs o)
+        private void OnAudioTrackClick(object sender, EventArgs e)
         {
             ConversionInfo info = (ConversionInfo)((ConversionItem)skinListView.SelectedItems[0].Tag).Info;
             info.SelectedAudioTrackIds.Clear();
-            info.SelectedAudioTrackIds.Add((int)((ToolStripItem)e).Tag);
+            info.SelectedAudioTrackIds.Add((int)((ToolStripItem)sender).Tag);
         }
 
         // Lists the recorders and selects the stored one again.

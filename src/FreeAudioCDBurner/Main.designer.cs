@@ -737,18 +737,18 @@ namespace FreeAudioCDBurner
 			SetToolStripItemName(this.addFilesButton, "addFilesButton");
 			AddToolStripItemClickHandler(this.addFilesButton, new global::System.EventHandler(this.OnAddFilesClick));
 			SetToolStripItemName(this.removeButton, "removeButton");
-			AddToolStripItemClickHandler(this.removeButton, new global::System.EventHandler(this.OnItemsChanged));
+			AddToolStripItemClickHandler(this.removeButton, new global::System.EventHandler(this.OnRemoveSelected));
 			SetToolStripItemName(this.clearButton, "clearButton");
 			AddToolStripItemClickHandler(this.clearButton, new global::System.EventHandler(this.OnClearItems));
 			SetToolStripItemName(this.moveUpButton, "moveUpButton");
-			AddToolStripItemClickHandler(this.moveUpButton, new global::System.EventHandler(this.OnRemoveSelected));
+			AddToolStripItemClickHandler(this.moveUpButton, new global::System.EventHandler(this.OnMoveSelectedUp));
 			SetToolStripItemName(this.moveDownButton, "moveDownButton");
 			AddToolStripItemClickHandler(this.moveDownButton, new global::System.EventHandler(this.OnMoveSelectedDown));
 			SetToolStripItemName(this.helpMenuItem, "helpMenuItem");
 			this.helpMenuItem.Image = (global::System.Drawing.Image)GetPlayImage();
 			AddToolStripItemClickHandler(this.helpMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
 			SetToolStripItemName(this.optionsButton, "optionsButton");
-			AddToolStripItemClickHandler(this.optionsButton, new global::System.EventHandler(this.OnSaveSettings));
+			AddToolStripItemClickHandler(this.optionsButton, new global::System.EventHandler(this.OnOptionsClick));
 			//
 			// skinListView
 			//
@@ -781,7 +781,7 @@ namespace FreeAudioCDBurner
 			SetToolStripItemName(this.editMenuItem, "editMenuItem");
 			AddToolStripItemClickHandler(this.editMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
 			SetToolStripItemName(this.pasteMenuItem, "pasteMenuItem");
-			AddToolStripItemClickHandler(this.pasteMenuItem, new global::System.EventHandler(this.OnItemsChanged));
+			AddToolStripItemClickHandler(this.pasteMenuItem, new global::System.EventHandler(this.OnRemoveSelected));
 			SetToolStripItemName(this.tracksMenuItem, "tracksMenuItem");
 			AddToolStripItemClickHandler(this.tracksMenuItem, new global::System.EventHandler(this.OnClearItems));
 			SetToolStripItemName(this.audioTracksMenuItem, "audioTracksMenuItem");
