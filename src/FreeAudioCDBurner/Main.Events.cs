@@ -115,7 +115,7 @@ namespace FreeAudioCDBurner
             {
                 // Playback is stopped before the file being played is removed from the list.
                 if (audioPlayer.FileName == skinListView.SelectedItems[0].Name)
-                    OnPlayStopClick(helpMenuItem, new EventArgs());
+                    OnPlayStopClick(playStopButton, new EventArgs());
                 // The item removed is always SelectedItems[0], because the collection shrinks
                 // after each removal. The loop runs once per originally selected item.
                 skinListView.SelectedItems[0].Remove();
@@ -176,7 +176,7 @@ namespace FreeAudioCDBurner
             // The player is closed and the play image restored only if a file is still open.
             if (!audioPlayer.IsOpen) return;
             audioPlayer.Close();
-            helpMenuItem.Image = (Image)GetPlayImage();
+            playStopButton.Image = (Image)GetPlayImage();
         }
 
         private void OnStopPlayback(object sender, EventArgs e)
@@ -197,10 +197,10 @@ namespace FreeAudioCDBurner
 
         private void OnMenuOpening(object sender, CancelEventArgs e)
         {
-            editMenuItem.Enabled = skinListView.SelectedItems.Count == 1;
-            tracksMenuItem.Enabled = (skinListView.Items.Count > 0);
-            pasteMenuItem.Enabled = tracksMenuItem.Enabled;
-            audioTracksMenuItem.Enabled = tracksMenuItem.Enabled;
+            playMenuItem.Enabled = skinListView.SelectedItems.Count == 1;
+            clearMenuItem.Enabled = (skinListView.Items.Count > 0);
+            removeMenuItem.Enabled = clearMenuItem.Enabled;
+            audioTracksMenuItem.Enabled = clearMenuItem.Enabled;
             bool single = skinListView.SelectedItems.Count == 1;
             EnableSingleItemMenus(single);
             // The track submenu is rebuilt on every opening, so entries from an earlier item never
@@ -270,7 +270,7 @@ namespace FreeAudioCDBurner
         private void SetItems(IEnumerable<ConversionItem> items)
         {
             if (audioPlayer.IsOpen)
-                OnPlayStopClick(helpMenuItem, new EventArgs());
+                OnPlayStopClick(playStopButton, new EventArgs());
             ClearListViewItems(skinListView.Items);
             foreach (ConversionItem item in items ?? new ConversionItem[0])
                 AddRow(item);
@@ -309,7 +309,7 @@ namespace FreeAudioCDBurner
             if (audioPlayer.IsOpen)
             {
                 audioPlayer.Close();
-                helpMenuItem.Image = (Image)GetPlayImage();
+                playStopButton.Image = (Image)GetPlayImage();
                 selectedItem = null;
                 OnStopPlayback(sender, e);
                 return;
@@ -318,7 +318,7 @@ namespace FreeAudioCDBurner
                 return;
             selectedItem = skinListView.SelectedItems[0];
             audioPlayer.Play(selectedItem.Name, ((ConversionInfo)((ConversionItem)selectedItem.Tag).Info).SelectedAudioTrackIds[0]);
-            helpMenuItem.Image = (Image)GetStopImage();
+            playStopButton.Image = (Image)GetStopImage();
             playbackTimer = new Timer { Interval = 200 };
             AddTimerTickHandler(playbackTimer, new EventHandler(OnPlaybackTimerTick));
             StartTimer(playbackTimer);
@@ -340,7 +340,7 @@ namespace FreeAudioCDBurner
         // Play/Stop needs one row, or a row that plays.
         private void EnableSingleItemMenus(bool single)
         {
-            SetToolStripItemEnabled(helpMenuItem, single || audioPlayer.IsOpen);
+            SetToolStripItemEnabled(playStopButton, single || audioPlayer.IsOpen);
         }
 
         // Makes the clicked stream the chosen track of the selected row.

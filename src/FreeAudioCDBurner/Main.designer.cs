@@ -680,16 +680,16 @@ namespace FreeAudioCDBurner
 		private global::System.Windows.Forms.ToolStripButton clearButton;
 		private global::System.Windows.Forms.ToolStripButton moveUpButton;
 		private global::System.Windows.Forms.ToolStripButton moveDownButton;
-		private global::System.Windows.Forms.ToolStripButton helpMenuItem;
+		private global::System.Windows.Forms.ToolStripButton playStopButton;
 		private global::System.Windows.Forms.ToolStripButton optionsButton;
 		private global::AlnoZa.Controls.SkinListView skinListView;
 		private global::System.Windows.Forms.ColumnHeader numberColumn;
 		private global::System.Windows.Forms.ColumnHeader titleColumn;
 		private global::System.Windows.Forms.ColumnHeader lengthColumn;
 		private global::System.Windows.Forms.ContextMenuStrip listMenu;
-		private global::System.Windows.Forms.ToolStripMenuItem editMenuItem;
-		private global::System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
-		private global::System.Windows.Forms.ToolStripMenuItem tracksMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem playMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem removeMenuItem;
+		private global::System.Windows.Forms.ToolStripMenuItem clearMenuItem;
 		private global::System.Windows.Forms.ToolStripMenuItem audioTracksMenuItem;
 		private global::System.Windows.Forms.Panel bottomPanel;
 		private global::System.Windows.Forms.Label recorderLabel;
@@ -707,16 +707,16 @@ namespace FreeAudioCDBurner
 			this.clearButton = new global::System.Windows.Forms.ToolStripButton();
 			this.moveUpButton = new global::System.Windows.Forms.ToolStripButton();
 			this.moveDownButton = new global::System.Windows.Forms.ToolStripButton();
-			this.helpMenuItem = new global::System.Windows.Forms.ToolStripButton();
+			this.playStopButton = new global::System.Windows.Forms.ToolStripButton();
 			this.optionsButton = new global::System.Windows.Forms.ToolStripButton();
 			this.skinListView = new global::AlnoZa.Controls.SkinListView();
 			this.numberColumn = new global::System.Windows.Forms.ColumnHeader();
 			this.titleColumn = new global::System.Windows.Forms.ColumnHeader();
 			this.lengthColumn = new global::System.Windows.Forms.ColumnHeader();
 			this.listMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
-			this.editMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-			this.pasteMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-			this.tracksMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.playMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.removeMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+			this.clearMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.audioTracksMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
 			this.bottomPanel = new global::System.Windows.Forms.Panel();
 			this.recorderLabel = new global::System.Windows.Forms.Label();
@@ -732,7 +732,7 @@ namespace FreeAudioCDBurner
 			// toolStrip
 			//
 			AddToolStripItems(GetToolStripItems(this.toolStrip), new global::System.Windows.Forms.ToolStripItem[] {
-				this.addFilesButton, this.removeButton, this.clearButton, this.moveUpButton, this.moveDownButton, this.helpMenuItem, this.optionsButton});
+				this.addFilesButton, this.removeButton, this.clearButton, this.moveUpButton, this.moveDownButton, this.playStopButton, this.optionsButton});
 			SetControlName(this.toolStrip, "toolStrip");
 			SetToolStripItemName(this.addFilesButton, "addFilesButton");
 			AddToolStripItemClickHandler(this.addFilesButton, new global::System.EventHandler(this.OnAddFilesClick));
@@ -744,9 +744,9 @@ namespace FreeAudioCDBurner
 			AddToolStripItemClickHandler(this.moveUpButton, new global::System.EventHandler(this.OnMoveSelectedUp));
 			SetToolStripItemName(this.moveDownButton, "moveDownButton");
 			AddToolStripItemClickHandler(this.moveDownButton, new global::System.EventHandler(this.OnMoveSelectedDown));
-			SetToolStripItemName(this.helpMenuItem, "helpMenuItem");
-			this.helpMenuItem.Image = (global::System.Drawing.Image)GetPlayImage();
-			AddToolStripItemClickHandler(this.helpMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
+			SetToolStripItemName(this.playStopButton, "playStopButton");
+			this.playStopButton.Image = (global::System.Drawing.Image)GetPlayImage();
+			AddToolStripItemClickHandler(this.playStopButton, new global::System.EventHandler(this.OnPlayStopClick));
 			SetToolStripItemName(this.optionsButton, "optionsButton");
 			AddToolStripItemClickHandler(this.optionsButton, new global::System.EventHandler(this.OnOptionsClick));
 			//
@@ -775,15 +775,15 @@ namespace FreeAudioCDBurner
 			// listMenu
 			//
 			AddToolStripItems(GetToolStripItems(this.listMenu), new global::System.Windows.Forms.ToolStripItem[] {
-				this.editMenuItem, this.pasteMenuItem, this.tracksMenuItem, this.audioTracksMenuItem});
+				this.playMenuItem, this.removeMenuItem, this.clearMenuItem, this.audioTracksMenuItem});
 			SetControlName(this.listMenu, "listMenu");
 			AddDropDownOpeningHandler(this.listMenu, new global::System.ComponentModel.CancelEventHandler(this.OnMenuOpening));
-			SetToolStripItemName(this.editMenuItem, "editMenuItem");
-			AddToolStripItemClickHandler(this.editMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
-			SetToolStripItemName(this.pasteMenuItem, "pasteMenuItem");
-			AddToolStripItemClickHandler(this.pasteMenuItem, new global::System.EventHandler(this.OnRemoveSelected));
-			SetToolStripItemName(this.tracksMenuItem, "tracksMenuItem");
-			AddToolStripItemClickHandler(this.tracksMenuItem, new global::System.EventHandler(this.OnClearItems));
+			SetToolStripItemName(this.playMenuItem, "playMenuItem");
+			AddToolStripItemClickHandler(this.playMenuItem, new global::System.EventHandler(this.OnPlayStopClick));
+			SetToolStripItemName(this.removeMenuItem, "removeMenuItem");
+			AddToolStripItemClickHandler(this.removeMenuItem, new global::System.EventHandler(this.OnRemoveSelected));
+			SetToolStripItemName(this.clearMenuItem, "clearMenuItem");
+			AddToolStripItemClickHandler(this.clearMenuItem, new global::System.EventHandler(this.OnClearItems));
 			SetToolStripItemName(this.audioTracksMenuItem, "audioTracksMenuItem");
 			//
 			// bottomPanel

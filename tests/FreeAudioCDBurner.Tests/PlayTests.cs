@@ -12,7 +12,7 @@ public class PlayTests
         var main = Ui.NewMain();
         Ui.Drop(main, Media.Beta, Media.Wave);
         Ui.Select(main, 1);
-        var play = Ui.Command(main, "helpMenuItem");
+        var play = Ui.Command(main, "playStopButton");
 
         play.PerformClick();
         Assert.Same(CommonData.Stop, play.Image);
@@ -33,7 +33,7 @@ public class PlayTests
         var main = Ui.NewMain();
         Ui.Drop(main, Media.Alpha, Media.Beta);
         Ui.Select(main, 0);
-        var play = Ui.Command(main, "helpMenuItem");
+        var play = Ui.Command(main, "playStopButton");
 
         play.PerformClick();
         play.PerformClick();

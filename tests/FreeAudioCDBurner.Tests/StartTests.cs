@@ -26,7 +26,7 @@ public class StartTests
             splashOpen = Application.OpenForms.OfType<Splash>().Any();
             rows = Ui.List(main).Items.Count;
             recorders = Ui.Get<ComboBox>(main, "recorderCombo").Items.Count;
-            commands = new[] { "addFilesButton", "removeButton", "clearButton", "moveUpButton", "moveDownButton", "helpMenuItem", "optionsButton" }
+            commands = new[] { "addFilesButton", "removeButton", "clearButton", "moveUpButton", "moveDownButton", "playStopButton", "optionsButton" }
                 .Select(name => Ui.Command(main, name).Text)
                 .Concat(new[] { Ui.Get<Button>(main, "burnButton").Text }).ToArray();
             main.Close();
