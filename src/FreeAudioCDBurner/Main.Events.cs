@@ -105,8 +105,8 @@ namespace FreeAudioCDBurner
         {
             int count = skinListView.SelectedItems.Count;
             if (count < 1) return;
-            // A single selection that is the current item is not removed here.
-            if (count == 1 && skinListView.SelectedItems.Contains(selectedItem)) return;
+            // A single selection that is the playing item is not removed here.
+            if (count == 1 && skinListView.SelectedItems.Contains(playingItem)) return;
             skinListView.BeginUpdate();
             // The first selected position is captured before removal so the selection can fall
             // back to the same place.
@@ -164,10 +164,10 @@ namespace FreeAudioCDBurner
         {
             playbackTimer.Stop();
             playbackTimer.Dispose();
-            if (selectedItem.Selected)
+            if (playingItem.Selected)
             {
-                selectedItem.Selected = false;
-                int index = skinListView.Items.IndexOf(selectedItem);
+                playingItem.Selected = false;
+                int index = skinListView.Items.IndexOf(playingItem);
                 // The selection moves to the row above the finished item. Nothing is selected when
                 // that item was the first row.
                 if (index > 0) skinListView.Items[index - 1].Selected = true;
@@ -227,7 +227,7 @@ namespace FreeAudioCDBurner
 
         private AudioPlayer audioPlayer = new AudioPlayer();
         // The row that plays.
-        private ListViewItem selectedItem;
+        private ListViewItem playingItem;
         private Timer playbackTimer;
 
         private void OnAddFilesClick(object sender, EventArgs e)
@@ -310,14 +310,14 @@ namespace FreeAudioCDBurner
             {
                 audioPlayer.Close();
                 playStopButton.Image = (Image)GetPlayImage();
-                selectedItem = null;
+                playingItem = null;
                 OnStopPlayback(sender, e);
                 return;
             }
             if (skinListView.SelectedItems.Count != 1)
                 return;
-            selectedItem = skinListView.SelectedItems[0];
-            audioPlayer.Play(selectedItem.Name, ((ConversionInfo)((ConversionItem)selectedItem.Tag).Info).SelectedAudioTrackIds[0]);
+            playingItem = skinListView.SelectedItems[0];
+            audioPlayer.Play(playingItem.Name, ((ConversionInfo)((ConversionItem)playingItem.Tag).Info).SelectedAudioTrackIds[0]);
             playStopButton.Image = (Image)GetStopImage();
             playbackTimer = new Timer { Interval = 200 };
             AddTimerTickHandler(playbackTimer, new EventHandler(OnPlaybackTimerTick));
@@ -329,7 +329,7 @@ namespace FreeAudioCDBurner
             if (!audioPlayer.Ended)
                 return;
             OnPlaybackFinished(sender, e);
-            selectedItem = null;
+            playingItem = null;
         }
 
         private void OnListSelectionChanged(object sender, EventArgs e)

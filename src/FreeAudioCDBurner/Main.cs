@@ -35,7 +35,7 @@ namespace FreeAudioCDBurner
         private string m_strConversionSucceeded;
         private string m_strConversionFailed;
         private string m_strError;
-        private string m_strFinishedFileName;
+        private string m_strFinishedWithErrors;
 
         public Main()
         {
@@ -73,7 +73,7 @@ namespace FreeAudioCDBurner
             m_strConversionSucceeded = CommonData.GetString("ConversionSucceeded");
             m_strConversionFailed = CommonData.GetString("ConversionFailed");
             m_strError = CommonData.GetString("ConversionErrorSuffix");
-            m_strFinishedFileName = CommonData.GetString("FinishedWithErrors");
+            m_strFinishedWithErrors = CommonData.GetString("FinishedWithErrors");
         }
 
         private void InitConverter()
@@ -309,14 +309,14 @@ namespace FreeAudioCDBurner
 
             // Assumes the sender is always a ConversionItem whose Info is a ConversionInfo;
             // otherwise the next lines throw.
-            ConversionItem ci = sender as ConversionItem;
-            ConversionInfo info = ci.Info as ConversionInfo;
+            ConversionItem item = sender as ConversionItem;
+            ConversionInfo info = item.Info as ConversionInfo;
             // GetMediaTagsWriter also sets the field used below, so tags are written only when the
             // writer initialized, and only into an item that converted.
             if (e.State == null && GetMediaTagsWriter() != null)
             {
                 mediaTagsWriter.SetTempPath(getOutputFolder());
-                mediaTagsWriter.Write(ci.OutFilePath, info);
+                mediaTagsWriter.Write(item.OutFilePath, info);
             }
 
             // The temporary cover art is deleted once the item is handled; failures are ignored so
@@ -334,26 +334,26 @@ namespace FreeAudioCDBurner
                 info.ArtworkFileName = null;
             }
 
-            BasicErrorInfo info1 = e.State as BasicErrorInfo;
-            if (info1 != null)
+            BasicErrorInfo errorInfo = e.State as BasicErrorInfo;
+            if (errorInfo != null)
             {
                 // Two removals drop the current file line and the in-progress marker added by
                 // HandleProceedToNextItem, so the error line can replace them.
                 iprogress.RemoveLastProcessString();
                 iprogress.RemoveLastProcessString();
                 StringBuilder stringBuilder = new StringBuilder(conversionItems[e.Index].InputFilePath);
-                MediaConverterException ex1 = info1.Exc as MediaConverterException;
-                if (ex1 != null)
+                MediaConverterException converterException = errorInfo.Exc as MediaConverterException;
+                if (converterException != null)
                 {
                     // Only code 3 gets the "conversion error" suffix; other codes show the bare
                     // file path.
-                    if (ex1.Code == 3)
+                    if (converterException.Code == 3)
                         stringBuilder.AppendFormat(" ({0})", "conversion error");
                 }
                 else
                 {
-                    ConversionException ex2 = info1.Exc as ConversionException;
-                    if (ex2 != null && ex2.Code == ConversionError.UnsupportedCodec)
+                    ConversionException conversionException = errorInfo.Exc as ConversionException;
+                    if (conversionException != null && conversionException.Code == ConversionError.UnsupportedCodec)
                         stringBuilder.AppendFormat(" ({0})", "unsupported codec");
                 }
                 iprogress.AddProcessString(new ProcessingString(stringBuilder.ToString(), iprogress.GetColor(ProgressColorKind.Error)), false);
@@ -448,7 +448,7 @@ namespace FreeAudioCDBurner
                 if (warningsCounter >= skinListView.Items.Count)
                     GetProgressForm().AddProcessString(m_strConversionFailed, FormProgress.CommonIcons.Error, GetProgressForm().GetColor(ProgressColorKind.Error));
                 else
-                    GetProgressForm().AddProcessString(m_strFinishedFileName, FormProgress.CommonIcons.Info, GetProgressForm().GetColor(ProgressColorKind.Current));
+                    GetProgressForm().AddProcessString(m_strFinishedWithErrors, FormProgress.CommonIcons.Info, GetProgressForm().GetColor(ProgressColorKind.Current));
             }
             else
             {

@@ -13,7 +13,7 @@ namespace Launcher
         internal static void StartApplication ()
         {
             string programName;
-            FreeAudioCDBurner.Main mainClass;
+            FreeAudioCDBurner.Main mainForm;
             AlnoZa.Utils.Splash splash;
 
             EnableVisualStyles();
@@ -24,7 +24,7 @@ namespace Launcher
             // The returned arguments are not used here.
             GetCommandLineArgs();
             programName = GetAssemblyNameText(GetAssemblyName(GetExecutingAssembly()));
-            mainClass = null;
+            mainForm = null;
             splash = null;
 
             try
@@ -42,8 +42,8 @@ namespace Launcher
 
             try
             {
-                mainClass = new FreeAudioCDBurner.Main();
-                ((AlnoZa.AppFx.DvsMain)mainClass).SetSplash(splash);
+                mainForm = new FreeAudioCDBurner.Main();
+                ((AlnoZa.AppFx.DvsMain)mainForm).SetSplash(splash);
             }
             catch (Exception exception)
             {
@@ -60,14 +60,14 @@ namespace Launcher
                 errorForm.ShowModal((IWin32Window)null);
             }
 
-            // mainClass is non-null only when both construction and SetSplash succeeded; if
-            // SetSplash throws, mainClass is already assigned but the error report has been shown
+            // mainForm is non-null only when both construction and SetSplash succeeded; if
+            // SetSplash throws, mainForm is already assigned but the error report has been shown
             // and the run still goes ahead.
-            if (mainClass != null)
+            if (mainForm != null)
             {
                 // Application.Run blocks until the main form closes; returning here leaves the
                 // splash to the main class.
-                RunApplication(mainClass);
+                RunApplication(mainForm);
                 return;
             }
 
