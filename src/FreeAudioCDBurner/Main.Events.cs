@@ -154,7 +154,7 @@ namespace FreeAudioCDBurner
             // way the dialog closes.
             if (GetOptionsForm().ShowModal(GetProvider()) == DialogResult.OK)
             {
-                ((IPropsSaveToHelper)GetProvider()).saveTo(new RegistryPropsWriter(appRegKey));
+                GetProvider().saveTo(new RegistryPropsWriter(appRegKey));
             }
             ApplySettings();
             if (BrareniaMain.Log.IsDebugEnabled) BrareniaMain.Log.Debug("Options closed");

@@ -188,7 +188,7 @@ namespace FreeAudioCDBurner
             optionsForm.CultureChanged += new VoidStringDelegate(cultureChanged);
             optionsForm.AppThemeChanged += new VoidStringDelegate(HandleAppThemeChanged);
             optionsForm.CheckUpdatesClicked += new EventHandler<EventArgs>(HandleCheckUpdatesClicked);
-            locMgr.Add((ILocalizable)optionsForm);
+            locMgr.Add(optionsForm);
             return optionsForm;
         }
 
@@ -202,7 +202,7 @@ namespace FreeAudioCDBurner
             progressForm.ShowProgressInCaption = false;
             SwitchDlgTheme(progressForm, GetTheme());
             iprogress = progressForm;
-            locMgr.Add((ILocalizable)progressForm);
+            locMgr.Add(progressForm);
             return progressForm;
         }
 
@@ -275,11 +275,7 @@ namespace FreeAudioCDBurner
             // UI thread before touching controls.
             if (this.InvokeRequired)
             {
-                this.Invoke(new EventHandler<ProgressChangedEventArgs>(HandleConverterProgressChanged), new object[2]
-                    {
-                        sender,
-                        (object) e
-                    });
+                this.Invoke(new EventHandler<ProgressChangedEventArgs>(HandleConverterProgressChanged), new object[] { sender, e });
                 return;
             }
 
@@ -299,11 +295,7 @@ namespace FreeAudioCDBurner
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new EventHandler<ItemProcessedEventArgs>(HandleItemProcessed), new object[2]
-                    {
-                        sender,
-                        (object) e
-                    });
+                this.Invoke(new EventHandler<ItemProcessedEventArgs>(HandleItemProcessed), new object[] { sender, e });
                 return;
             }
 
@@ -371,11 +363,7 @@ namespace FreeAudioCDBurner
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new EventHandler<AlnoZa.Utils.EventArgs<int>>(HandleProceedToNextItem), new object[2]
-                    {
-                        sender,
-                        (object) e
-                    });
+                this.Invoke(new EventHandler<AlnoZa.Utils.EventArgs<int>>(HandleProceedToNextItem), new object[] { sender, e });
                 return;
             }
             // Drops the previous in-progress marker before listing the next file, keeping exactly
@@ -409,19 +397,10 @@ namespace FreeAudioCDBurner
             int warningsCounter = 0;
             // Counts non-null entries in the error list; null entries are items that converted
             // without error.
-            IEnumerator<BasicErrorInfo> enumerator = GetAvConverter().ErrorInfos.GetEnumerator();
-            try
+            foreach (BasicErrorInfo errorInfo in GetAvConverter().ErrorInfos)
             {
-                while (enumerator.MoveNext())
-                {
-                    if (enumerator.Current != null)
-                        ++warningsCounter;
-                }
-            }
-            finally
-            {
-                if (enumerator != null)
-                    enumerator.Dispose();
+                if (errorInfo != null)
+                    ++warningsCounter;
             }
 
             Functions.FinishSound finishSound;
@@ -473,8 +452,7 @@ namespace FreeAudioCDBurner
             // instead of updating the bar directly.
             if (this.InvokeRequired)
             {
-                VoidIntDelegate handler = new VoidIntDelegate(ReportProgressValue);
-                this.Invoke(handler, new object[] { progressValue });
+                this.Invoke(new VoidIntDelegate(ReportProgressValue), new object[] { progressValue });
                 return;
             }
             lastProgressValue = progressValue;

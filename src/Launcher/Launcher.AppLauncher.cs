@@ -43,7 +43,7 @@ namespace Launcher
             try
             {
                 mainForm = new FreeAudioCDBurner.Main();
-                ((AlnoZa.AppFx.DvsMain)mainForm).SetSplash(splash);
+                mainForm.SetSplash(splash);
             }
             catch (Exception exception)
             {
@@ -57,7 +57,7 @@ namespace Launcher
                 SetFormIcon(errorForm, FreeAudioCDBurner.Properties.Resources.MainIcon);
                 // The dialog is shown with no owner window because the main form failed to
                 // construct.
-                errorForm.ShowModal((IWin32Window)null);
+                errorForm.ShowModal(null);
             }
 
             // mainForm is non-null only when both construction and SetSplash succeeded; if
