@@ -146,9 +146,9 @@ namespace FreeAudioCDBurner
             GetProvider().set(AppDefs.PN.CurrentTheme.ToString(), themeLoader != null ? themeLoader.Name : "");
             GetProvider().set(AppDefs.PN.CurrentCulture.ToString(), locMgr.CurrentCulture);
             GetProvider().set(AppDefs.PN.VersionStr.ToString(), versionStr);
-            // Log level 4 is used when the registry holds no value.
+            // The Error log level is used when the registry holds no value.
             GetProvider().set(AppDefs.PN.LogLevel.ToString(),
-                              Regedit.ReadInt(false, Programs.BRARENIA_REG_ROOT + AppDefs.PN.Logger.ToString(), AppDefs.PN.LogLevel.ToString(), 4));
+                              Regedit.ReadInt(false, Programs.BRARENIA_REG_ROOT + AppDefs.PN.Logger.ToString(), AppDefs.PN.LogLevel.ToString(), NLog.LogLevel.Error.Ordinal));
             GetOptionsForm();
             // The settings are written to the registry only on OK. ApplySettings runs whichever
             // way the dialog closes.

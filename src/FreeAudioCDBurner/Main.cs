@@ -63,7 +63,7 @@ namespace FreeAudioCDBurner
             if (progressForm != null)
                 SwitchDlgTheme(progressForm, GetTheme());
             cultureChanged(GetProvider().getString(Defs.PN.CurrentCulture.ToString()) ?? locMgr.CurrentCulture);
-            Startup.StartupHelper.SetLogLevel(GetProvider().getInt(Defs.PN.LogLevel.ToString(), 4));
+            Startup.StartupHelper.SetLogLevel(GetProvider().getInt(Defs.PN.LogLevel.ToString(), NLog.LogLevel.Error.Ordinal));
         }
 
         private void cultureChanged(string culture)

@@ -10,11 +10,11 @@ namespace Startup
 {
     static class StartupHelper
     {
-        // Sets up the log with the level stored in the registry (an NLog ordinal; 4 when absent).
+        // Sets up the log with the level stored in the registry (an NLog ordinal; Error when absent).
         internal static void Initialize()
         {
             DvsMain.Log = LogManager.GetLogger("FreeAudioCDBurner");
-            SetLogLevel(Regedit.ReadInt(false, Programs.BRARENIA_REG_ROOT + Defs.PN.Logger.ToString(), Defs.PN.LogLevel.ToString(), 4));
+            SetLogLevel(Regedit.ReadInt(false, Programs.BRARENIA_REG_ROOT + Defs.PN.Logger.ToString(), Defs.PN.LogLevel.ToString(), LogLevel.Error.Ordinal));
         }
 
         internal static void SetLogLevel(int level)
