@@ -9,14 +9,14 @@ namespace EventWiring
         internal static object ModuleHandle;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void WireEvents(int typemdt)
+        internal static void WireEvents(int typeToken)
         {
-            Type targetType = ResolveType2(ModuleHandle, 33554432 + typemdt);
+            Type targetType = ResolveType(ModuleHandle, 33554432 + typeToken);
             FieldInfo[] fields = targetType.GetFields();
             for (int index = 0; index < fields.Length; index++)
             {
                 FieldInfo field = fields[index];
-                MethodInfo method = (MethodInfo)ResolveMethod2(ModuleHandle, GetMetadataToken(field) + 100663296);
+                MethodInfo method = (MethodInfo)ResolveMethod(ModuleHandle, GetMetadataToken(field) + 100663296);
                 SetFieldValue(field, null, (MulticastDelegate)CreateDelegate(targetType, method));
             }
         }
@@ -36,7 +36,7 @@ namespace EventWiring
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Type ResolveType2(object module, int token)
+        internal static Type ResolveType(object module, int token)
         {
             return ((Module)module).ResolveType(token);
         }
@@ -48,7 +48,7 @@ namespace EventWiring
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object ResolveMethod2(object module, int token)
+        internal static object ResolveMethod(object module, int token)
         {
             return ((Module)module).ResolveMethod(token);
         }

@@ -26,7 +26,7 @@ namespace Launcher
 
             try
             {
-                splashWindow = Splash.ShowSplash(programName, new Bitmap((Stream)GetManifestResourceStream2(GetTypeFromHandle(typeof(CommonData).TypeHandle).Assembly, I6axQ94EusC69xLBhV.XXgCCGOEcnEJQ8Qwsp.qMCpLLrEkA(6020))));
+                splashWindow = Splash.ShowSplash(programName, new Bitmap((Stream)GetManifestResourceStream(GetTypeFromHandle(typeof(CommonData).TypeHandle).Assembly, I6axQ94EusC69xLBhV.XXgCCGOEcnEJQ8Qwsp.qMCpLLrEkA(6020))));
             }
             catch
             {
@@ -81,9 +81,9 @@ namespace Launcher
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetCompatibleTextRendering(bool conn)
+        internal static void SetCompatibleTextRendering(bool defaultValue)
         {
-            Application.SetCompatibleTextRenderingDefault(conn);
+            Application.SetCompatibleTextRenderingDefault(defaultValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,35 +103,35 @@ namespace Launcher
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAssemblyName(object inputizer) {   return ((Assembly)inputizer).GetName();
+        internal static object GetAssemblyName(object assembly) {   return ((Assembly)assembly).GetName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetAssemblyNameText(object inputizer) {   return ((AssemblyName)inputizer).Name;
+        internal static object GetAssemblyNameText(object assemblyName) {   return ((AssemblyName)assemblyName).Name;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Type GetTypeFromHandle( RuntimeTypeHandle inputizer) {   return System.Type.GetTypeFromHandle(inputizer);
+        internal static Type GetTypeFromHandle( RuntimeTypeHandle handle) {   return System.Type.GetTypeFromHandle(handle);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetManifestResourceStream2(object inputizer, object inputoer) {   return ((Assembly)inputizer).GetManifestResourceStream((string)inputoer);
+        internal static object GetManifestResourceStream(object assembly, object resourceName) {   return ((Assembly)assembly).GetManifestResourceStream((string)resourceName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CloseForm(object inputizer) {   ((Form)inputizer).Close();
+        internal static void CloseForm(object form) {   ((Form)form).Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetExceptionMessage(object inputizer) {   return ((System.Exception)inputizer).Message;
+        internal static object GetExceptionMessage(object exception) {   return ((System.Exception)exception).Message;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetFormIcon(object inputizer, object inputoer) {   ((Form)inputizer).Icon = (System.Drawing.Icon)inputoer;
+        internal static void SetFormIcon(object form, object icon) {   ((Form)form).Icon = (System.Drawing.Icon)icon;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RunForm(object inputizer) {   Application.Run((Form)inputizer);
+        internal static void RunForm(object form) {   Application.Run((Form)form);
         }
     }
 }

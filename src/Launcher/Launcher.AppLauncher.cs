@@ -34,7 +34,7 @@ namespace Launcher
                 // name without extension followed by "SplashScreen.jpg", taken from the assembly
                 // that holds CommonData; renaming the executable changes which resource is looked
                 // up.
-                splash = AlnoZa.Utils.Splash.ShowSplash (programName, new Bitmap(GetManifestResourceStream2(GetTypeFromHandle(typeof (AlnoZa.Resources.CommonData).TypeHandle).Assembly, ConcatStrings(string.Empty, GetFileNameWithoutExtension(GetExecutablePath()), "SplashScreen.jpg"))));
+                splash = AlnoZa.Utils.Splash.ShowSplash (programName, new Bitmap(GetManifestResourceStream(GetTypeFromHandle(typeof (AlnoZa.Resources.CommonData).TypeHandle).Assembly, ConcatStrings(string.Empty, GetFileNameWithoutExtension(GetExecutablePath()), "SplashScreen.jpg"))));
             }
             catch
             {
@@ -143,7 +143,7 @@ namespace Launcher
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        internal static Stream GetManifestResourceStream2 (Assembly assembly, string resourceName)
+        internal static Stream GetManifestResourceStream (Assembly assembly, string resourceName)
         {
             return assembly.GetManifestResourceStream(resourceName);
         }
