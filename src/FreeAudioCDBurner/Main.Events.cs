@@ -21,8 +21,6 @@ namespace FreeAudioCDBurner
     {
         #region control events
 
-        // control events
-
         private void OnPrepareBurn(object sender, EventArgs e)
         {
             if (BrareniaMain.Log.IsInfoEnabled) BrareniaMain.Log.Info("Start scanning...");

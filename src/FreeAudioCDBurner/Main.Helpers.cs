@@ -8,7 +8,7 @@ namespace FreeAudioCDBurner
 {
 	public partial class Main : BurnMain
 	{
-		#region Variables (private)
+		#region Delegates
 
 		private delegate void BurnEventHandler(object sender, BurnEventArgs e);
 
